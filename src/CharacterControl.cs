@@ -167,7 +167,7 @@ public class CharacterControl : MonoBehaviour {
 		}
         /* si cae por debajo de -10 vuelve a la posicion inicial*/
 		if (transform.position.y < -10) {
-			SetScore (ScorePoints / 2, new Vector3 (0, 0, 0));
+			SetScore (-ScorePoints / 2, new Vector3 (0, 0, 0));
 			InstanceSound (DamageSound);
 			transform.position = InitPos;
 		}

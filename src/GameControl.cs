@@ -3,8 +3,8 @@ using UnityEngine;
 public class GameControl : MonoBehaviour 
 {
 	/// <summary>
-	/// Set by SelectionManager when the match starts and reset to 0 on the Start+Select reset; only
-	/// the first TotalPlayers slots of the score arrays are stepped and drawn.
+	/// Set by SelectionManager when the match starts to one past the last joined slot, and reset to 0
+	/// on the Start+Select reset; only the first TotalPlayers slots are stepped, and the joined ones drawn.
 	/// </summary>
 	public static int TotalPlayers;
 
@@ -168,6 +168,7 @@ public class GameControl : MonoBehaviour
 		GUI.skin = MySkin;
 		for (int i = 0; i < TotalPlayers; i++)
 		{
+			if(Players[i] == null) continue;
 			// The Pos arrays are screen-width divisors, not pixels: a value of 4 puts the label at
 			// a quarter of the screen width.
 			GUI.Label (new Rect (Screen.width / PosScorePlayers[i], Screen.height / 9.8f, Screen.width / 7.6f, Screen.height / 17.5f), ((int)CurrentScore [i]).ToString());

@@ -31,11 +31,11 @@ public class SelectionManager : MonoBehaviour
 				NewPlayer.transform.name = "Player" + (i+1);
 				GameManager.GetComponent<GameControl>().Players[i] = NewPlayer;
 
-				TotalPlayersGame++;
+				TotalPlayersGame = i + 1;
 			}
 		}
-		// TotalPlayers is a count, yet GameControl uses it as an index bound; with gaps, for
-		// example only players 1 and 3 joined, this gives 2 and slot 2 is skipped.
+		// TotalPlayers is one past the last joined slot, since GameControl uses it as an index
+		// bound; with gaps, for example only players 1 and 3 joined, this gives 3.
 		GameControl.TotalPlayers = TotalPlayersGame;
 	}
 }

@@ -70,8 +70,7 @@ public class TowerControl : MonoBehaviour
 			}
 
 			CurrentTime += Time.deltaTime;
-			// CurrentTime is never reset after a shot, so once it passes 0.5 s it stays above
-			// FinalTime.
+			// CurrentTime restarts at each shot, so a shell is fired at most once per FinalTime.
 			if(CurrentTime >= FinalTime && Input.GetButtonDown("AttackP" + PlayerID) == true)
 			{
 				InstanceAudio(CanonAudio);
@@ -83,6 +82,7 @@ public class TowerControl : MonoBehaviour
 				// AmmoControl can tell it apart.
 				Pared.GetComponent<AmmoControl>().TimeDestroy = 1.2f;
 				Pared.GetComponent<AmmoControl>().FromTower = true;
+				CurrentTime = 0.0f;
 			}
 		}
 	}
