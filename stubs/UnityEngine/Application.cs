@@ -132,12 +132,7 @@ namespace UnityEngine
 		static void Frame ()
 		{
 			inFrame = true;
-			var scripts = new List<MonoBehaviour> ();
-			foreach (GameObject go in GameObject.all)
-				if (go.activeInHierarchy)
-					foreach (Component c in go.components)
-						if (c is MonoBehaviour)
-							scripts.Add ((MonoBehaviour)c);
+			List<MonoBehaviour> scripts = GameObject.Active<MonoBehaviour> ();
 			foreach (MonoBehaviour mb in scripts) {
 				if (!mb.started && mb.gameObject.activeInHierarchy) {
 					mb.started = true;
@@ -161,7 +156,7 @@ namespace UnityEngine
 		// OnTriggerEnter and OnTriggerExit go to the scripts of both objects when an overlap with a trigger begins or ends.
 		static void Triggers ()
 		{
-			List<Collider> colliders = Physics.Active ();
+			List<Collider> colliders = GameObject.Active<Collider> ();
 			var now = new HashSet<(Collider, Collider)> ();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++) {

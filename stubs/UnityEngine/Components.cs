@@ -72,7 +72,7 @@ namespace UnityEngine
 			float foot = transform.position.y - size.y / 2;
 			isGrounded = false;
 			if (motion.y <= 0)
-				foreach (Collider c in Physics.Active ())
+				foreach (Collider c in GameObject.Active<Collider> ())
 					if (!c.isTrigger && !(c is CharacterController) && next.x > c.min.x && next.x < c.max.x
 					    && next.z > c.min.z && next.z < c.max.z && foot >= c.max.y - 0.01f && next.y - size.y / 2 <= c.max.y) {
 						next.y = c.max.y + size.y / 2;
@@ -90,23 +90,12 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		internal static List<Collider> Active ()
-		{
-			var list = new List<Collider> ();
-			foreach (GameObject go in GameObject.all)
-				if (go.activeInHierarchy)
-					foreach (Component c in go.components)
-						if (c is Collider)
-							list.Add ((Collider)c);
-			return list;
-		}
-
 		// The nearest active collider along the ray, triggers included; those that hold the origin are skipped.
 		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
 		{
 			hitInfo = new RaycastHit ();
 			float best = float.MaxValue;
-			foreach (Collider c in Active ()) {
+			foreach (Collider c in GameObject.Active<Collider> ()) {
 				if (c.Holds (origin))
 					continue;
 				float near = 0, far = float.MaxValue;

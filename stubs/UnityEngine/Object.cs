@@ -156,6 +156,18 @@ namespace UnityEngine
 			return true;
 		}
 
+		// The components of type T on the objects active in the hierarchy.
+		internal static List<T> Active<T> () where T : Component
+		{
+			var list = new List<T> ();
+			foreach (GameObject go in all)
+				if (go.activeInHierarchy)
+					foreach (Component c in go.components)
+						if (c is T)
+							list.Add ((T)c);
+			return list;
+		}
+
 		public static GameObject Find (string name)
 		{
 			return all.Find (go => go.activeInHierarchy && go.Matches (name));
