@@ -142,8 +142,9 @@ public static class Scene
 		SelectionManager Manager = Selection.AddComponent<SelectionManager> ();
 		GameObject[] SelectWeapons = { Obj ("SelEspada", Prefabs), Obj ("SelMartillo", Prefabs), Obj ("SelLanza", Prefabs) };
 		GameObject Preview = Obj ("Dwarf", Prefabs);
-		Obj ("Body", Preview).AddComponent<Renderer> ();
-		Preview.AddComponent<PlayerSelectControl> ().Weapon = Obj ("Weapon", Preview.transform.Find ("Body").gameObject, 0.3f, 0, 0.2f);
+		GameObject PreviewBody = Obj ("Body", Preview);
+		PreviewBody.AddComponent<Renderer> ();
+		Preview.AddComponent<PlayerSelectControl> ().Weapon = Obj ("Weapon", PreviewBody, 0.3f, 0, 0.2f);
 		for (int i = 0; i < 4; i++) {
 			float X = -6 + 4 * i;
 			string P = "P" + (i + 1);

@@ -156,7 +156,7 @@ public class Jobs : Play
 	{
 		StartMatch (1, 3);
 		Lines ("30 HorizontalP3=1 VerticalP3=1", "3450");
-		CharacterControl P3 = GameObject.Find ("Player3").GetComponent<CharacterControl> ();
+		CharacterControl P3 = Player (3);
 		Assert.Equal (100, P3.ScorePoints);
 		Assert.NotNull (GameObject.Find ("CamTower"));
 		Assert.Equal ("TowerView", P3.transform.parent.name);

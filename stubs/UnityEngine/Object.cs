@@ -42,9 +42,12 @@ namespace UnityEngine
 			clone.tag = original.tag;
 			clone.SetActive (original.activeSelf);
 			foreach (Component c in original.components) {
-				Component copy = c is Transform ? clone.transform : (Component)Activator.CreateInstance (c.GetType ());
-				if (copy != clone.transform)
-					clone.Attach (copy);
+				if (c is Transform) {
+					map [c] = clone.transform;
+					continue;
+				}
+				Component copy = (Component)Activator.CreateInstance (c.GetType ());
+				clone.Attach (copy);
 				map [c] = copy;
 			}
 			map [original] = clone;
