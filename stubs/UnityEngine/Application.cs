@@ -1,17 +1,17 @@
-// Stand-in for the Unity engine, not Unity's own code: the frame loop that Unity plays, input read from
-// text lines in place of the pads, GUI as a plain text renderer, and scene loading through builders
-// that the host registers.
+// Stand-in for the Unity engine, not Unity's own code: the frame loop, input from text lines in place of
+// the pads, GUI as text, and scenes built by the host.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float deltaTime { get { return 0.02f; } }
+		public static float deltaTime => 0.02f;
 		internal static float time;
 	}
 
@@ -24,45 +24,33 @@ namespace UnityEngine
 	// A line holds the axes for all its frames and the buttons pressed on its first frame.
 	public static class Input
 	{
-		internal static Dictionary<string, float> axes = new Dictionary<string, float> ();
-		internal static HashSet<string> pressed = new HashSet<string> ();
+		internal static Dictionary<string, float> axes = new ();
+		internal static HashSet<string> pressed = new ();
 
-		public static float GetAxis (string axisName)
-		{
-			float value;
-			return axes.TryGetValue (axisName, out value) ? value : 0;
-		}
-
-		public static bool GetButtonDown (string buttonName)
-		{
-			return pressed.Contains (buttonName);
-		}
+		public static float GetAxis (string axisName) => axes.GetValueOrDefault (axisName);
+		public static bool GetButtonDown (string buttonName) => pressed.Contains (buttonName);
 	}
 
-	// Label and Box are kept as text (a texture by its name); DrawTexture shows nothing.
 	public class GUI
 	{
-		internal static List<string> drawn = new List<string> ();
-		internal static string printed = "";
+		internal static List<string> drawn = new ();
 		public static GUISkin skin;
 
-		public static void Label (Rect position, string text) { drawn.Add (text); }
-		public static void Label (Rect position, Texture image) { drawn.Add (image == null ? "-" : image.name); }
-		public static void Box (Rect position, string text) { drawn.Add (text); }
+		public static void Label (Rect position, string text) => drawn.Add (text);
+		public static void Label (Rect position, Texture image) => drawn.Add (image?.name);
+		public static void Box (Rect position, string text) => drawn.Add (text);
 		public static void DrawTexture (Rect position, Texture image) { }
 	}
 
 	public static class Application
 	{
-		static Dictionary<int, Action> levels = new Dictionary<int, Action> ();
-		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)> ();
+		static Dictionary<int, Action> levels = new ();
+		static HashSet<(Collider, Collider)> touching = new ();
 		static int pendingLevel = -1;
 		static bool inFrame, quit;
 
-		public static void RegisterLevel (int level, Action builder)
-		{
-			levels [level] = builder;
-		}
+		public static void RegisterLevel (int level, Action builder) => levels [level] = builder;
+		public static void Quit () => quit = true;
 
 		// Outside a frame the level loads at once, inside one at its end.
 		public static void LoadLevel (int level)
@@ -72,60 +60,47 @@ namespace UnityEngine
 				Load ();
 		}
 
-		public static void Quit ()
-		{
-			quit = true;
-		}
-
 		// Plays "[N] Axis=value ... Button ..." lines, and "show NAME", until input ends or Quit.
 		public static void Run (TextReader lines)
 		{
-			string line;
+			string line, printed = "";
 			quit = false;
 			while (!quit && (line = lines.ReadLine ()) != null) {
 				if (line.StartsWith ("show ")) {
-					Show (line.Substring (5).Trim ());
+					string name = line.Substring (5).Trim ();
+					GameObject go = GameObject.all.Find (g => g.Matches (name));
+					Console.WriteLine (name + (go == null ? ": not found" : ": active=" + go.activeSelf
+						+ " position=" + go.transform.position + " rotation=" + go.transform.rotation.eulerAngles));
 					continue;
 				}
-				string[] words = line.Split ((char[])null, StringSplitOptions.RemoveEmptyEntries);
-				int frames = 1, first = words.Length > 0 && int.TryParse (words [0], out frames) ? 1 : 0;
-				if (first == 0)
-					frames = 1;
+				int frames = 1, count;
 				Input.axes.Clear ();
-				Input.pressed.Clear ();
-				for (int i = first; i < words.Length; i++) {
-					string[] pair = words [i].Split ('=');
+				foreach (string word in line.Split (' ', StringSplitOptions.RemoveEmptyEntries)) {
+					string[] pair = word.Split ('=');
 					if (pair.Length == 2)
 						Input.axes [pair [0]] = float.Parse (pair [1], CultureInfo.InvariantCulture);
+					else if (int.TryParse (word, out count))
+						frames = count;
 					else
-						Input.pressed.Add (words [i]);
+						Input.pressed.Add (word);
 				}
 				for (int f = 0; f < frames && !quit; f++) {
 					Frame ();
 					Input.pressed.Clear ();
 				}
 				string shown = string.Join (" | ", GUI.drawn);
-				if (shown != GUI.printed)
+				if (shown != printed)
 					Console.WriteLine ("GUI: " + shown);
-				GUI.printed = shown;
+				printed = shown;
 			}
-		}
-
-		static void Show (string name)
-		{
-			GameObject go = GameObject.all.Find (g => g.Matches (name));
-			Console.WriteLine (go == null ? name + ": not found" : name + ": active=" + go.activeSelf
-				+ " position=" + go.transform.position + " rotation=" + go.transform.rotation.eulerAngles);
 		}
 
 		static void Load ()
 		{
+			Sweep (float.MaxValue);
+			touching.Clear ();
 			int level = pendingLevel;
 			pendingLevel = -1;
-			foreach (GameObject go in GameObject.all.ToArray ())
-				if (!go.destroyed)
-					go.DestroyNow ();
-			touching.Clear ();
 			levels [level] ();
 		}
 
@@ -142,18 +117,14 @@ namespace UnityEngine
 			}
 			Triggers ();
 			GUI.drawn.Clear ();
-			foreach (MonoBehaviour mb in scripts)
-				Call (mb, "OnGUI");
-			foreach (GameObject go in GameObject.all.ToArray ())
-				if (go.destroyAt <= Time.time && !go.destroyed)
-					go.DestroyNow ();
+			scripts.ForEach (mb => Call (mb, "OnGUI"));
+			Sweep (Time.time);
 			Time.time += Time.deltaTime;
 			inFrame = false;
 			if (pendingLevel >= 0)
 				Load ();
 		}
 
-		// OnTriggerEnter and OnTriggerExit go to the scripts of both objects when an overlap with a trigger begins or ends.
 		static void Triggers ()
 		{
 			List<Collider> colliders = GameObject.Active<Collider> ();
@@ -161,29 +132,33 @@ namespace UnityEngine
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++) {
 					Collider a = colliders [i], b = colliders [j];
-					if (a.gameObject != b.gameObject && (a.isTrigger || b.isTrigger) && a.Overlaps (b)) {
-						now.Add ((a, b));
-						if (!touching.Contains ((a, b)))
-							Pair ("OnTriggerEnter", a, b);
+					if (a.gameObject != b.gameObject && (a.isTrigger || b.isTrigger) && a.Overlaps (b) && now.Add ((a, b)) && !touching.Contains ((a, b))) {
+						Send ("OnTriggerEnter", a, b);
+						Send ("OnTriggerEnter", b, a);
 					}
 				}
 			foreach (var pair in touching)
-				if (!now.Contains (pair))
-					Pair ("OnTriggerExit", pair.Item1, pair.Item2);
+				if (!now.Contains (pair)) {
+					Send ("OnTriggerExit", pair.Item1, pair.Item2);
+					Send ("OnTriggerExit", pair.Item2, pair.Item1);
+				}
 			touching = now;
 		}
 
-		static void Pair (string message, Collider a, Collider b)
+		static void Send (string message, Collider to, Collider other)
 		{
-			foreach (Component c in a.gameObject.components.ToArray ())
-				if (c is MonoBehaviour)
-					Call ((MonoBehaviour)c, message, b);
-			foreach (Component c in b.gameObject.components.ToArray ())
-				if (c is MonoBehaviour)
-					Call ((MonoBehaviour)c, message, a);
+			foreach (MonoBehaviour mb in to.gameObject.components.OfType<MonoBehaviour> ().ToArray ())
+				Call (mb, message, other);
 		}
 
-		// Only scripts on objects active at the moment are called; an exception goes to stderr and the frame goes on.
+		static void Sweep (float time)
+		{
+			foreach (GameObject go in GameObject.all.ToArray ())
+				if (go.destroyAt <= time && !go.destroyed)
+					go.DestroyNow ();
+		}
+
+		// Only active scripts are called; an exception goes to stderr and the frame goes on.
 		static void Call (MonoBehaviour mb, string message, params object[] args)
 		{
 			MethodInfo method = mb.GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);

@@ -1,7 +1,6 @@
-// Stand-in for the Unity engine, not Unity's own code: the built-in components and assets the game
-// scripts use. Colliders are boxes centred on their object, without rotation; a CharacterController
-// lands on the top of a solid box; rays find the nearest collider.
-using System.Collections.Generic;
+// Stand-in for the Unity engine, not Unity's own code: the built-in components and assets. Colliders
+// are boxes centred on their object, without rotation.
+using System;
 
 namespace UnityEngine
 {
@@ -13,53 +12,31 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public Material[] materials = { new Material () };
-		public Material material { get { return materials [0]; } set { materials [0] = value; } }
+		public Material material => materials [0];
 	}
 
-	public class SkinnedMeshRenderer : Renderer
-	{
-	}
+	public class SkinnedMeshRenderer : Renderer { }
+	public class Texture : Object { }
+	public class Texture2D : Texture { }
+	public class GUISkin : Object { }
 
+	// Nothing is animated.
 	public class Animator : Component
 	{
-		Dictionary<string, bool> bools = new Dictionary<string, bool> ();
-
-		public void SetBool (string name, bool value)
-		{
-			bools [name] = value;
-		}
-	}
-
-	public class Texture : Object
-	{
-	}
-
-	public class Texture2D : Texture
-	{
-	}
-
-	public class GUISkin : Object
-	{
+		public void SetBool (string name, bool value) { }
 	}
 
 	public class Collider : Component
 	{
 		public bool isTrigger;
-		public Vector3 size = Vector3.one;
+		public Vector3 size;
 
-		internal Vector3 min { get { return transform.position - size / 2; } }
-		internal Vector3 max { get { return transform.position + size / 2; } }
+		internal Vector3 min => transform.position - size / 2;
+		internal Vector3 max => transform.position + size / 2;
 
-		internal bool Holds (Vector3 p)
-		{
-			return p.x > min.x && p.x < max.x && p.y > min.y && p.y < max.y && p.z > min.z && p.z < max.z;
-		}
-
-		internal bool Overlaps (Collider other)
-		{
-			return min.x < other.max.x && other.min.x < max.x && min.y < other.max.y && other.min.y < max.y
-				&& min.z < other.max.z && other.min.z < max.z;
-		}
+		internal bool Holds (Vector3 p) => p.x > min.x && p.x < max.x && p.y > min.y && p.y < max.y && p.z > min.z && p.z < max.z;
+		internal bool Overlaps (Collider other) => min.x < other.max.x && other.min.x < max.x && min.y < other.max.y
+			&& other.min.y < max.y && min.z < other.max.z && other.min.z < max.z;
 	}
 
 	public class CharacterController : Collider
@@ -90,24 +67,19 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		// The nearest active collider along the ray, triggers included; those that hold the origin are skipped.
+		// The nearest active collider along the ray, triggers included, but none that holds the origin.
 		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
 		{
-			hitInfo = new RaycastHit ();
+			hitInfo = default;
 			float best = float.MaxValue;
 			foreach (Collider c in GameObject.Active<Collider> ()) {
 				if (c.Holds (origin))
 					continue;
 				float near = 0, far = float.MaxValue;
-				for (int i = 0; i < 3 && near <= far; i++) {
-					if (System.Math.Abs (direction [i]) < 1e-6f) {
-						if (origin [i] < c.min [i] || origin [i] > c.max [i])
-							near = float.MaxValue;
-						continue;
-					}
+				for (int i = 0; i < 3; i++) {
 					float t1 = (c.min [i] - origin [i]) / direction [i], t2 = (c.max [i] - origin [i]) / direction [i];
-					near = System.Math.Max (near, System.Math.Min (t1, t2));
-					far = System.Math.Min (far, System.Math.Max (t1, t2));
+					near = Math.Max (near, Math.Min (t1, t2));
+					far = Math.Min (far, Math.Max (t1, t2));
 				}
 				if (near <= far && near < best) {
 					best = near;

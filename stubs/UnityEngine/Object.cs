@@ -1,27 +1,23 @@
-// Stand-in for the Unity engine, not Unity's own code: the scene objects (Object, GameObject, Component,
-// MonoBehaviour, Transform) with just the members the game scripts and the example host call.
+// Stand-in for the Unity engine, not Unity's own code: the scene objects and transforms.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
 {
+#pragma warning disable 660, 661
 	public class Object
 	{
 		internal bool destroyed;
 		internal float destroyAt = float.MaxValue;
-		string objectName;
 
-		public virtual string name { get { return objectName; } set { objectName = value; } }
+		public virtual string name { get; set; }
 
-		public static Object Instantiate (Object original)
-		{
-			Transform t = ((GameObject)original).transform;
-			return Instantiate (original, t.position, t.rotation);
-		}
+		public static Object Instantiate (Object original) => Instantiate (original, ((GameObject)original).transform.position, ((GameObject)original).transform.rotation);
 
-		// Clones the whole hierarchy: every component is a new instance whose public fields are copied,
-		// references into the hierarchy pointing at their clones; private fields keep their initialisers.
+		// Clones get the public fields, references into the hierarchy pointing at their clones; private
+		// fields keep their initialisers.
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
 		{
 			var map = new Dictionary<object, object> ();
@@ -38,19 +34,13 @@ namespace UnityEngine
 
 		static GameObject Copy (GameObject original, Dictionary<object, object> map)
 		{
-			GameObject clone = new GameObject (original.name);
-			clone.tag = original.tag;
+			GameObject clone = new GameObject (original.name) { tag = original.tag };
 			clone.SetActive (original.activeSelf);
-			foreach (Component c in original.components) {
-				if (c is Transform) {
-					map [c] = clone.transform;
-					continue;
-				}
-				Component copy = (Component)Activator.CreateInstance (c.GetType ());
-				clone.Attach (copy);
-				map [c] = copy;
-			}
 			map [original] = clone;
+			map [original.transform] = clone.transform;
+			foreach (Component c in original.components)
+				if (!(c is Transform))
+					map [c] = clone.Attach ((Component)Activator.CreateInstance (c.GetType ()));
 			foreach (Transform child in original.transform.children)
 				Copy (child.gameObject, map).transform.parent = clone.transform;
 			return clone;
@@ -58,9 +48,8 @@ namespace UnityEngine
 
 		static object Remap (object value, Dictionary<object, object> map)
 		{
-			object clone;
-			if (value != null && map.TryGetValue (value, out clone))
-				return clone;
+			if (value != null && map.ContainsKey (value))
+				return map [value];
 			if (value is Material)
 				return new Material { color = ((Material)value).color };
 			Array array = value as Array;
@@ -85,67 +74,36 @@ namespace UnityEngine
 			return aNull || bNull ? aNull && bNull : ReferenceEquals (a, b);
 		}
 
-		public static bool operator != (Object a, Object b)
-		{
-			return !(a == b);
-		}
-
-		public override bool Equals (object other)
-		{
-			return ReferenceEquals (this, other);
-		}
-
-		public override int GetHashCode ()
-		{
-			return base.GetHashCode ();
-		}
+		public static bool operator != (Object a, Object b) => !(a == b);
 	}
 
 	public class GameObject : Object
 	{
-		internal static List<GameObject> all = new List<GameObject> ();
-		internal List<Component> components = new List<Component> ();
-		bool self = true;
+		internal static List<GameObject> all = new ();
+		internal List<Component> components = new ();
 		public string tag = "Untagged";
-		public readonly Transform transform;
+		public readonly Transform transform = new ();
 
 		public GameObject (string name)
 		{
 			this.name = name;
-			transform = new Transform ();
 			Attach (transform);
 			all.Add (this);
 		}
 
-		public GameObject gameObject { get { return this; } }
-		public bool activeSelf { get { return self; } }
-		public bool activeInHierarchy { get { return self && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public bool active { get { return activeInHierarchy; } set { SetActive (value); } }
+		public GameObject gameObject => this;
+		public bool activeSelf { get; private set; } = true;
+		public bool activeInHierarchy => activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		public bool active => activeInHierarchy;
+		public void SetActive (bool value) => activeSelf = value;
+		public T AddComponent<T> () where T : Component, new () => (T)Attach (new T ());
+		public T GetComponent<T> () where T : Component => (T)components.Find (c => c is T);
 
-		public void SetActive (bool value)
+		internal Component Attach (Component c)
 		{
-			self = value;
-		}
-
-		internal void Attach (Component c)
-		{
-			c.owner = this;
+			c.gameObject = this;
 			components.Add (c);
-		}
-
-		public T AddComponent<T> () where T : Component, new ()
-		{
-			T c = new T ();
-			Attach (c);
 			return c;
-		}
-
-		public T GetComponent<T> () where T : Component
-		{
-			foreach (Component c in components)
-				if (c is T)
-					return (T)c;
-			return null;
 		}
 
 		// A name or an "A/B/C" path, which may begin below a root.
@@ -159,61 +117,37 @@ namespace UnityEngine
 			return true;
 		}
 
-		// The components of type T on the objects active in the hierarchy.
-		internal static List<T> Active<T> () where T : Component
-		{
-			var list = new List<T> ();
-			foreach (GameObject go in all)
-				if (go.activeInHierarchy)
-					foreach (Component c in go.components)
-						if (c is T)
-							list.Add ((T)c);
-			return list;
-		}
+		internal static List<T> Active<T> () => all.Where (go => go.activeInHierarchy).SelectMany (go => go.components.OfType<T> ()).ToList ();
 
-		public static GameObject Find (string name)
-		{
-			return all.Find (go => go.activeInHierarchy && go.Matches (name));
-		}
+		public static GameObject Find (string name) => all.Find (go => go.activeInHierarchy && go.Matches (name));
 
 		internal void DestroyNow ()
 		{
 			foreach (Transform child in transform.children.ToArray ())
 				child.gameObject.DestroyNow ();
 			destroyed = true;
-			foreach (Component c in components)
-				c.destroyed = true;
-			if ((object)transform.parent != null)
-				transform.parent.children.Remove (transform);
+			components.ForEach (c => c.destroyed = true);
+			transform.parent?.children.Remove (transform);
 			all.Remove (this);
 		}
 	}
 
 	public class Component : Object
 	{
-		internal GameObject owner;
-
-		public GameObject gameObject { get { return owner; } }
-		public Transform transform { get { return owner.transform; } }
-		public override string name { get { return owner.name; } set { owner.name = value; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
-		public Renderer renderer { get { return GetComponent<Renderer> (); } }
-		public Collider collider { get { return GetComponent<Collider> (); } }
-
-		public T GetComponent<T> () where T : Component
-		{
-			return owner.GetComponent<T> ();
-		}
+		public GameObject gameObject { get; internal set; }
+		public Transform transform => gameObject.transform;
+		public override string name { get => gameObject.name; set => gameObject.name = value; }
+		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+		public Renderer renderer => GetComponent<Renderer> ();
+		public Collider collider => GetComponent<Collider> ();
+		public T GetComponent<T> () where T : Component => gameObject.GetComponent<T> ();
 	}
 
 	public class MonoBehaviour : Component
 	{
 		internal bool started;
 
-		public static void print (object message)
-		{
-			Console.WriteLine (message);
-		}
+		public static void print (object message) => Console.WriteLine (message);
 	}
 
 	// Position and rotation through the parent chain; there is no scale.
@@ -222,67 +156,54 @@ namespace UnityEngine
 		public Vector3 localPosition;
 		public Quaternion localRotation = Quaternion.identity;
 		Transform parentTransform;
-		internal List<Transform> children = new List<Transform> ();
+		internal List<Transform> children = new ();
 
 		public Transform parent {
-			get { return parentTransform; }
+			get => parentTransform;
 			set {
 				Vector3 p = position;
 				Quaternion r = rotation;
-				if (parentTransform != null)
-					parentTransform.children.Remove (this);
+				parentTransform?.children.Remove (this);
 				parentTransform = value;
-				if (value != null)
-					value.children.Add (this);
+				value?.children.Add (this);
 				position = p;
 				rotation = r;
 			}
 		}
 
 		public Vector3 position {
-			get { return parent == null ? localPosition : parent.position + parent.rotation * localPosition; }
-			set { localPosition = parent == null ? value : Quaternion.Inverse (parent.rotation) * (value - parent.position); }
+			get => parent == null ? localPosition : parent.position + parent.rotation * localPosition;
+			set => localPosition = parent == null ? value : Quaternion.Inverse (parent.rotation) * (value - parent.position);
 		}
 
 		public Quaternion rotation {
-			get { return parent == null ? localRotation : parent.rotation * localRotation; }
-			set { localRotation = parent == null ? value : Quaternion.Inverse (parent.rotation) * value; }
+			get => parent == null ? localRotation : parent.rotation * localRotation;
+			set => localRotation = parent == null ? value : Quaternion.Inverse (parent.rotation) * value;
 		}
 
 		public Vector3 localEulerAngles {
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler (value); }
+			get => localRotation.eulerAngles;
+			set => localRotation = Quaternion.Euler (value.x, value.y, value.z);
 		}
 
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-
-		public void Translate (Vector3 translation)
-		{
-			position += rotation * translation;
-		}
-
-		public void Rotate (Vector3 eulerAngles)
-		{
-			localRotation = localRotation * Quaternion.Euler (eulerAngles);
-		}
+		public Vector3 forward => rotation * Vector3.forward;
+		public Vector3 right => rotation * Vector3.right;
+		public void Translate (Vector3 translation) => position += rotation * translation;
+		public void Rotate (Vector3 angles) => localRotation *= Quaternion.Euler (angles.x, angles.y, angles.z);
 
 		public void LookAt (Vector3 worldPosition)
 		{
 			Vector3 d = worldPosition - position;
 			if (d.magnitude > 0)
-				rotation = Quaternion.Euler ((float)(-Math.Asin (d.y / d.magnitude) * 180 / Math.PI), Mathf.Atan2 (d.x, d.z) * 180 / (float)Math.PI, 0);
+				rotation = Quaternion.Euler ((float)-Math.Asin (d.y / d.magnitude) / Quaternion.Radians, Mathf.Atan2 (d.x, d.z) / Quaternion.Radians, 0);
 		}
 
 		// Finds inactive children too.
 		public Transform Find (string name)
 		{
 			Transform t = this;
-			foreach (string part in name.Split ('/')) {
-				t = t.children.Find (c => c.name == part);
-				if (t == null)
-					return null;
-			}
+			foreach (string part in name.Split ('/'))
+				t = t?.children.Find (c => c.name == part);
 			return t;
 		}
 	}
