@@ -1,10 +1,7 @@
 using System;
 using UnityEngine;
 
-/// <summary>
-/// The host's part that Unity plays: registers the builder of scene 0 with the engine stand-in, loads
-/// it and runs the frames on the lines typed on stdin (or piped from a file).
-/// </summary>
+// The host: loads scene 0 in the engine stand-in and plays the lines on stdin.
 public static class Program
 {
 	public static void Main ()

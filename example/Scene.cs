@@ -1,10 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// Builds scene 0 in code, as the editor's scene holds it: the menu, the selection screen, the arena
-/// with its tower and, under one inactive root, the prefabs, with the fields the inspector would set.
-/// Textures are named placeholders; sounds and particles are empty objects that clear themselves away.
-/// </summary>
+// Builds scene 0 in code, with the fields the inspector would set; prefabs sit under an inactive root.
 public static class Scene
 {
 	static GameObject Prefabs;
@@ -28,61 +24,43 @@ public static class Scene
 	}
 
 	// Sonido o particulas: un prefab vacio que se destruye solo.
-	static GameObject Fx (string Name, float Seconds = 3)
+	static GameObject Fx (string Name)
 	{
-		GameObject NewFx = Obj (Name, Prefabs);
-		NewFx.AddComponent<DestroyTime> ().TimeToDestroy = Seconds;
-		return NewFx;
-	}
-
-	static GameObject Shot (string Name)
-	{
-		GameObject NewShot = Box (Obj (Name, Prefabs), 0.5f, 0.5f, 0.5f, true);
-		NewShot.AddComponent<AmmoControl> ();
-		return NewShot;
-	}
-
-	static Texture2D Tex (string Name)
-	{
-		return new Texture2D { name = Name };
+		return Obj (Name, Prefabs).AddComponent<DestroyTime> ().gameObject;
 	}
 
 	public static void Build ()
 	{
 		Prefabs = Obj ("Prefabs", null);
 		Prefabs.SetActive (false);
-		GameObject SoundButton = Fx ("SoundButton");
-		GUISkin Skin = new GUISkin ();
-		Color[] Colors = { Color.red, Color.blue, Color.green, Color.yellow };
-		Vector3[] Spawns = { new Vector3 (-5, 1, -5), new Vector3 (5, 1, -5), new Vector3 (-5, 1, 5), new Vector3 (5, 1, 5) };
+		GameObject Sound = Fx ("Sound");
+		GameObject Bala = Box (Obj ("Bala", Prefabs), 0.5f, 0.5f, 0.5f, true);
+		Bala.AddComponent<AmmoControl> ();
 
-		// Jugador de la partida...
+		// Jugador...
 		GameObject Player = Obj ("Player", Prefabs);
 		CharacterControl Character = Player.AddComponent<CharacterControl> ();
 		Player.AddComponent<CharacterController> ().size = new Vector3 (1, 2, 1);
 		GameObject Dwarf = Obj ("Dwarf_idle_final_tx", Player);
 		Dwarf.AddComponent<Animator> ();
 		Obj ("Body", Dwarf).AddComponent<Renderer> ();
-		Character.Weapon = Obj ("Weapon", Dwarf, 0.3f, 0, 0.2f);
+		Character.Weapon = Obj ("Weapon", Dwarf);
 		GameObject Hud = Obj ("HudPlayer", Obj ("Hud", Player, 0, 1.5f, 0));
 		Hud.AddComponent<Renderer> ();
 		Hud.AddComponent<HUDPlayer> ();
-		Obj ("Camera", Player, 0, 3, -5).SetActive (false);
+		Obj ("Camera", Player).SetActive (false);
 		Box (Obj ("EnemyZone", Player), 4, 2, 4, true).AddComponent<EnemyZoneDetect> ();
 		Character.SpeedP1 = Character.SpeedP2 = Character.SpeedP3 = Character.SpeedP4 = 6;
 		Character.Acceleration = Character.Deceleration = 2;
 		string[] Names = { "Espada", "Martillo", "Lanza", "Pistola", "Hacha", "Bazoca" };
 		for (int i = 0; i < 6; i++) {
 			Character.AllWeapons [i] = Obj (Names [i], Prefabs);
-			Character.AllImgWeapons [i] = Tex ("Icon" + Names [i]);
+			Character.AllImgWeapons [i] = new Texture2D { name = "Icon" + Names [i] };
+			Obj ("Surtidor", Character.AllWeapons [i]);
 		}
-		Obj ("Surtidor", Character.AllWeapons [4], 0, 0, 0.2f);
-		Obj ("Surtidor", Character.AllWeapons [5], 0, 0, 0.2f);
-		Character.AmmoW = new GameObject[] { Shot ("BalaPistola"), Shot ("BalaHacha"), Shot ("Cohete") };
-		Character.ParticlesWeapons [0] = Fx ("Blast", 1);
-		Character.DamageSound = Fx ("DamageSound");
-		Character.JumpSound = Fx ("JumpSound");
-		Character.HitSound = Fx ("HitSound");
+		Character.AmmoW = new GameObject[] { Bala, Bala, Bala };
+		Character.ParticlesWeapons [0] = Fx ("Blast");
+		Character.DamageSound = Character.JumpSound = Character.HitSound = Sound;
 
 		// Menu principal...
 		GameObject Menu = Obj ("Menu", null, 0, 50, 0);
@@ -90,9 +68,9 @@ public static class Scene
 		Obj ("Cursor", MenuCtrl.gameObject, 0, 1, 0).transform.localRotation = Quaternion.Euler (90, 180, 0);
 		Box (Obj ("NewGame", Menu, 0, 1, 2), 3, 1, 0.2f);
 		Box (Obj ("Exit", Menu, 0, -1, 2), 3, 1, 0.2f);
-		MenuCtrl.SoundButton = SoundButton;
+		MenuCtrl.SoundButton = Sound;
 
-		// Arena, activa al empezar la partida...
+		// Arena...
 		GameObject Game = Obj ("Game", null);
 		GameObject Cameras = Obj ("CamerasManager", Game);
 		GameObject CameraPos = Obj ("CameraPos", Cameras);
@@ -100,22 +78,19 @@ public static class Scene
 		GameControl GameCtrl = CameraPos.AddComponent<GameControl> ();
 		GameCtrl.InitPos = Obj ("Center", Game);
 		GameCtrl.FinalPos = Obj ("FinalPos", Cameras, 0, -6, 6);
-		GameCtrl.CamTower = Obj ("CamTower", Obj ("TowerView", Cameras, 0, 3, 10), 0, 2, -4);
+		GameCtrl.CamTower = Obj ("CamTower", Obj ("TowerView", Cameras));
 		GameCtrl.CamTower.SetActive (false);
-		GameCtrl.BackgroundGame = Tex ("BackgroundGame");
-		GameCtrl.BackgroundGame2 = Tex ("BackgroundGame2");
-		GameCtrl.MySkin = Skin;
-		GameCtrl.PosScorePlayers = new float[] { 9, 3.6f, 2.2f, 1.6f };
-		GameCtrl.PosFirstWeaponPlayers = new float[] { 20, 4.2f, 2.4f, 1.7f };
-		GameCtrl.PosSecondWeaponPlayers = new float[] { 12, 3.8f, 2.3f, 1.65f };
-		GameCtrl.PosThirdWeaponPlayers = new float[] { 8, 3.4f, 2.1f, 1.55f };
+		GameCtrl.BackgroundGame = GameCtrl.BackgroundGame2 = new Texture2D { name = "Background" };
+		GameCtrl.PosScorePlayers = GameCtrl.PosFirstWeaponPlayers = GameCtrl.PosSecondWeaponPlayers = GameCtrl.PosThirdWeaponPlayers = new float[] { 8, 3.4f, 2.1f, 1.6f };
 		GameCtrl.FinJuegoSound = Fx ("FinJuego");
 		Box (Obj ("Floor", Game, 0, -0.5f, 0), 40, 1, 40);
-		GameObject[] Pickups = { Obj ("PickPistola", Prefabs), Obj ("PickHacha", Prefabs), Obj ("PickBazoca", Prefabs) };
-		for (int i = 0; i < 3; i++)
-			Box (Pickups [i], 1, 1, 1, true).AddComponent<PickWeapon> ().Weapon = (CurrentWeapon)(i + 3);
-		Obj ("ItemSpawner1", Game, -8, 0.5f, 0).AddComponent<RandomItemControl> ().AllWeapons = Pickups;
-		Obj ("ItemSpawner2", Game, 8, 0.5f, 0).AddComponent<RandomItemControl> ().AllWeapons = Pickups;
+		GameObject[] Pickups = new GameObject[3];
+		for (int i = 0; i < 3; i++) {
+			Pickups [i] = Box (Obj ("Pick" + Names [i + 3], Prefabs), 1, 1, 1, true);
+			Pickups [i].AddComponent<PickWeapon> ().Weapon = (CurrentWeapon)(i + 3);
+		}
+		for (int i = 0; i < 2; i++)
+			Obj ("ItemSpawner" + (i + 1), Game, 16 * i - 8, 0.5f, 0).AddComponent<RandomItemControl> ().AllWeapons = Pickups;
 
 		// La torre va en la raiz: CharacterControl busca TowerControl en el objeto golpeado si no tiene padre.
 		GameObject Tower = Box (Obj ("Tower", null, 0, 1, 10), 3, 2, 3, true);
@@ -132,19 +107,18 @@ public static class Scene
 		TowerCtrl.Surtidor.transform.localRotation = Quaternion.Euler (90, 0, 0);
 		TowerCtrl.FlagObj = Obj ("Flag", Tower, 0, 2, 0);
 		TowerCtrl.FlagObj.AddComponent<SkinnedMeshRenderer> ();
-		TowerCtrl.Bala = Shot ("Bala");
-		TowerCtrl.MySkin = Skin;
-		TowerCtrl.TomanTorreAudio = Fx ("TomaTorre");
-		TowerCtrl.CanonAudio = Fx ("CanonAudio");
+		TowerCtrl.Bala = Bala;
+		TowerCtrl.MySkin = GameCtrl.MySkin = new GUISkin ();
+		TowerCtrl.TomanTorreAudio = TowerCtrl.CanonAudio = Sound;
 
-		// Pantalla de seleccion...
+		// Seleccion...
 		GameObject Selection = Obj ("Selection", null, 0, 100, 0);
 		SelectionManager Manager = Selection.AddComponent<SelectionManager> ();
 		GameObject[] SelectWeapons = { Obj ("SelEspada", Prefabs), Obj ("SelMartillo", Prefabs), Obj ("SelLanza", Prefabs) };
 		GameObject Preview = Obj ("Dwarf", Prefabs);
 		GameObject PreviewBody = Obj ("Body", Preview);
 		PreviewBody.AddComponent<Renderer> ();
-		Preview.AddComponent<PlayerSelectControl> ().Weapon = Obj ("Weapon", PreviewBody, 0.3f, 0, 0.2f);
+		Preview.AddComponent<PlayerSelectControl> ().Weapon = Obj ("Weapon", PreviewBody);
 		for (int i = 0; i < 4; i++) {
 			float X = -6 + 4 * i;
 			string P = "P" + (i + 1);
@@ -158,18 +132,16 @@ public static class Scene
 			Cursor.AddComponent<Renderer> ();
 			SelectionControl Select = Cursor.AddComponent<SelectionControl> ();
 			Select.MyType = (SelectionControl.AllPlayers)i;
-			Select.ColorPlayer = Colors [i];
+			Select.ColorPlayer = new[] { Color.red, Color.blue, Color.green, Color.yellow } [i];
 			Select.ButtonsWeapons = Buttons;
 			Select.AllWeapons = SelectWeapons;
 			Select.PlayerObjInst = Preview;
 			Select.InstancePosPlayerSelect = new Vector3 (X, 94, 3);
-			Select.PrevMenu = Menu;
 			Select.NextMenu = Game;
-			Select.SoundButton = SoundButton;
+			Select.SoundButton = Sound;
 			Manager.CreateNewPlayer [i] = (PlayerType)i;
-			Manager.PosInitPlayer [i] = Spawns [i];
+			Manager.PosInitPlayer [i] = new Vector3 (i % 2 * 10 - 5, 1, i / 2 * 10 - 5);
 		}
-		Manager.AllWeapons = SelectWeapons;
 		Manager.PlayerGameInstantiate = Player;
 		Manager.GameManager = CameraPos;
 		MenuCtrl.NextMenu = Selection;

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Disparo de las armas y de la torre: avanza por su frente y puntua como el ataque cuerpo a cuerpo
-/// de CharacterControl.SetDamageEnemy. Padre es quien dispara y nunca recibe su propio disparo.
+/// Disparo de las armas y de la torre: puntua como CharacterControl.SetDamageEnemy; Padre es quien dispara.
 /// </summary>
 public class AmmoControl : MonoBehaviour 
 {
