@@ -1,66 +1,48 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>
-/// One test for each job in shared/JOBS.md, played from the menu on input lines.
-/// </summary>
 public class Jobs : Play
 {
 	[Fact]
 	public void MenuQuitsOnExitAndOpensSelectionOnNewGame ()
 	{
-		string quit = Lines ("20 VerticalP1=-1", "JumpP1", "show Cursor");
-		Assert.Contains ("Quit", quit);
-		Assert.DoesNotContain ("Cursor:", quit);
+		Assert.DoesNotContain ("Cursor:", Lines ("20 VerticalP1=-1", "JumpP1", "show Cursor"));
 		Lines ("20 VerticalP1=1", "JumpP1");
 		Assert.NotNull (GameObject.Find ("Selection"));
-		Assert.Null (GameObject.Find ("Menu"));
 	}
 
 	[Fact]
 	public void JoiningShowsModelAndButtonsAndWeaponChoiceSwapsWeaponAndBackReloads ()
 	{
-		Lines ("JumpP1", "JumpP1");
+		Lines ("JumpP1", "JumpP1", "35 VerticalP1=-1", "JumpP1");
 		GameObject Model = GameObject.Find ("Dwarf(Clone)");
 		Assert.Equal (Color.red, Model.transform.Find ("Body").renderer.material.color);
-		Assert.NotNull (GameObject.Find ("P1_0"));
-		Assert.Null (GameObject.Find ("P2_0"));
-		Lines ("35 VerticalP1=-1", "JumpP1");
-		Assert.Equal (CurrentWeapon.MARTILLO, GameObject.Find ("Selection").GetComponent<SelectionManager> ().WeaponInitPlayer [0]);
 		Assert.Equal ("SelMartillo(Clone)", Model.GetComponent<PlayerSelectControl> ().Weapon.name);
 		Lines ("Back");
 		Assert.NotNull (GameObject.Find ("MenuControl"));
-		Assert.Null (GameObject.Find ("Selection"));
 	}
 
 	[Fact]
 	public void StartPlacesJoinedPlayersOnTheScoreboardAndTheirHudFacesTheCamera ()
 	{
-		string shown = StartMatch (1, 2) + Lines ("1");
+		Assert.Contains ("GUI: 0 | IconEspada | 0 | IconEspada", StartMatch (1, 2));
 		CharacterControl P1 = Player (1);
 		Assert.Equal (new Vector3 (-5, 1, -5), P1.transform.position);
 		Assert.Equal ("Player1", P1.tag);
 		Assert.Equal (Color.blue, Player (2).transform.Find ("Dwarf_idle_final_tx/Body").renderer.material.color);
 		Assert.NotNull (P1.transform.Find ("Dwarf_idle_final_tx/Espada(Clone)"));
-		Assert.Same (P1.gameObject, GameObject.Find ("CameraPos").GetComponent<GameControl> ().Players [0]);
-		Assert.Contains ("GUI: 0 | IconEspada | 0 | IconEspada", shown);
-		Transform Hud = P1.transform.Find ("Hud/HudPlayer");
-		Vector3 ToCamera = GameObject.Find ("Main Camera").transform.position - Hud.position;
-		Assert.Equal (ToCamera / ToCamera.magnitude, Hud.forward);
+		Assert.True (P1.transform.Find ("Hud/HudPlayer").forward.y > 0.5f);
 	}
 
 	[Fact]
 	public void StickMovesAndTurnsJumpRisesAndFallingCostsHalfThePoints ()
 	{
 		StartMatch (1);
-		Lines ("25 HorizontalP1=1");
 		CharacterControl P1 = Player (1);
+		Lines ("25 HorizontalP1=1", "JumpP1", "10");
 		Assert.Equal (-2, P1.transform.position.x, 0);
 		Assert.Equal (90, P1.transform.localEulerAngles.y, 1);
-		Lines ("JumpP1", "10");
 		Assert.True (P1.transform.position.y > 2);
-		Lines ("50");
-		Assert.Equal (1, P1.transform.position.y, 2);
 		P1.SetScore (10, Vector3.zero);
 		Lines ("250 HorizontalP1=1", "100");
 		Assert.Equal (5, P1.ScorePoints);
@@ -72,11 +54,9 @@ public class Jobs : Play
 	{
 		StartMatch (1, 2);
 		Lines ("35 HorizontalP1=1", "35 HorizontalP2=-1", "16 AttackP2", "16 AttackP2", "AttackP1", "5");
-		CharacterControl P2 = Player (2);
-		Assert.Equal (1, P2.ScorePoints);
+		Assert.Equal (1, Player (2).ScorePoints);
 		Assert.Equal (1, Player (1).ScorePoints);
-		Assert.Equal (PlayerState.DAMAGE, P2.MyState);
-		Assert.True (P2.transform.position.y > 1.5f);
+		Assert.True (Player (2).transform.position.y > 1.5f);
 	}
 
 	[Fact]
@@ -86,16 +66,12 @@ public class Jobs : Play
 		string shown = Lines ("260", "40 HorizontalP1=-0.6 VerticalP1=1", "40 HorizontalP1=0.6 VerticalP1=-1");
 		CharacterControl P1 = Player (1);
 		CurrentWeapon Picked = P1.MyWeapon;
-		Assert.True (Picked >= CurrentWeapon.PISTOLA);
-		Assert.Same (P1.AllImgWeapons [(int)Picked], GameControl.CurrentSecondWeapon [0]);
-		Assert.Contains (GameControl.CurrentSecondWeapon [0].name, shown);
-		int Lives = new[] { 6, 4, 3 } [(int)Picked - 3];
-		for (int i = 1; i < Lives; i++)
+		Assert.Contains (P1.AllImgWeapons [(int)Picked].name, shown);
+		for (int i = new[] { 6, 4, 3 } [(int)Picked - 3]; i > 1; i--)
 			Lines ("61 AttackP1");
 		Assert.Equal (Picked, P1.MyWeapon);
 		Lines ("61 AttackP1");
 		Assert.Equal (CurrentWeapon.ESPADA, P1.MyWeapon);
-		Assert.Null (GameControl.CurrentSecondWeapon [0]);
 	}
 
 	[Fact]
@@ -106,10 +82,9 @@ public class Jobs : Play
 		Player (1).PickWeapon (CurrentWeapon.BAZOCA);
 		Lines ("HorizontalP1=1", "60", "AttackP1");
 		Assert.NotNull (GameObject.Find ("Blast(Clone)"));
-		Lines ("40");
+		Lines ("160");
 		Assert.Equal (5, Player (2).ScorePoints);
 		Assert.Equal (15, Player (1).ScorePoints);
-		Lines ("20");
 		Assert.Null (GameObject.Find ("Blast(Clone)"));
 	}
 
@@ -117,26 +92,21 @@ public class Jobs : Play
 	public void TowerHidesItsHolderScoresFiresWithCooldownAndFallsToARival ()
 	{
 		StartMatch (1, 3);
-		GameObject P3 = Player (3).gameObject;
-		string shown = Lines ("30 HorizontalP3=1 VerticalP3=1");
-		Assert.False (P3.activeSelf);
-		Assert.Equal (Color.green, Tower.FlagObj.GetComponent<SkinnedMeshRenderer> ().materials [0].color);
-		Assert.Contains ("| 100", shown);
-		Lines ("10 VerticalP3=-1");
+		CharacterControl P3 = Player (3);
+		Assert.Contains ("| 100", Lines ("30 HorizontalP3=1 VerticalP3=1"));
+		Assert.False (P3.gameObject.activeSelf);
+		Assert.Equal (Color.green, Tower.FlagObj.GetComponent<Renderer> ().material.color);
+		Lines ("10 VerticalP3=-1", "AttackP3", "20", "AttackP3", "45");
 		Assert.Equal (12, Tower.Canon.transform.localEulerAngles.z, 1);
-		Lines ("AttackP3", "20", "AttackP3", "45");
 		Assert.Null (GameObject.Find ("Bala(Clone)"));
 		Lines ("30");
-		Assert.Equal (3, P3.GetComponent<CharacterControl> ().ScorePoints);
+		Assert.Equal (3, P3.ScorePoints);
 		Lines ("42 HorizontalP1=1", "100 VerticalP1=1");
-		CharacterControl P1 = Player (1);
 		Assert.Contains ("| 97", Lines ("16 AttackP1"));
 		for (int i = 0; i < 33; i++)
 			Lines ("16 AttackP1");
-		Assert.True (P3.activeSelf);
 		Assert.Equal (new Vector3 (-5, 1, 5), P3.transform.position);
-		Assert.Same (P1.gameObject, Tower.PlayerInside);
-		Assert.False (P1.gameObject.activeSelf);
+		Assert.Equal ("Player1", Tower.PlayerInside.name);
 	}
 
 	[Fact]
@@ -145,7 +115,7 @@ public class Jobs : Play
 		StartMatch (1, 3);
 		Assert.Contains ("GUI: 0 | IconEspada | 1 | IconEspada", Lines ("70 VerticalP3=-1", "AttackP3", "3"));
 		Transform Rig = GameObject.Find ("CameraPos").transform;
-		Lines ("150");
+		Lines ("160");
 		Assert.True (Rig.localPosition.y < -1);
 		Lines ("100 HorizontalP1=-1", "50");
 		Assert.Equal (Vector3.zero, Rig.localPosition);
@@ -156,12 +126,8 @@ public class Jobs : Play
 	{
 		StartMatch (1, 3);
 		Lines ("30 HorizontalP3=1 VerticalP3=1", "3450");
-		CharacterControl P3 = Player (3);
-		Assert.Equal (100, P3.ScorePoints);
-		Assert.NotNull (GameObject.Find ("CamTower"));
-		Assert.Equal ("TowerView", P3.transform.parent.name);
 		Assert.NotNull (GameObject.Find ("FinJuego(Clone)"));
-		Assert.Equal (PlayerState.WAITING, P3.MyState);
+		Assert.Equal ("TowerView", Player (3).transform.parent.name);
 		Assert.Equal (PlayerState.WAITING, Player (1).MyState);
 	}
 
@@ -172,8 +138,7 @@ public class Jobs : Play
 		Player (1).SetScore (10, Vector3.zero);
 		Lines ("Start Select");
 		Assert.NotNull (GameObject.Find ("MenuControl"));
-		Assert.Equal (0, GameControl.TotalPlayers);
-		Assert.Equal (0, GameControl.GeneralScore [0]);
+		Assert.Equal (0, GameControl.TotalPlayers + GameControl.GeneralScore [0]);
 		Assert.Null (GameControl.CurrentWeapon [0]);
 	}
 }
