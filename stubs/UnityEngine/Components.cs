@@ -34,9 +34,9 @@ namespace UnityEngine
 		internal Vector3 min => transform.position - size / 2;
 		internal Vector3 max => transform.position + size / 2;
 
-		internal bool Holds (Vector3 p) => p.x > min.x && p.x < max.x && p.y > min.y && p.y < max.y && p.z > min.z && p.z < max.z;
-		internal bool Overlaps (Collider other) => min.x < other.max.x && other.min.x < max.x && min.y < other.max.y
-			&& other.min.y < max.y && min.z < other.max.z && other.min.z < max.z;
+		internal bool Holds (Vector3 p) => Within (p - transform.position, size / 2);
+		internal bool Overlaps (Collider other) => Within (other.transform.position - transform.position, (size + other.size) / 2);
+		static bool Within (Vector3 d, Vector3 half) => Math.Abs (d.x) < half.x && Math.Abs (d.y) < half.y && Math.Abs (d.z) < half.z;
 	}
 
 	public class CharacterController : Collider
@@ -49,12 +49,14 @@ namespace UnityEngine
 			float foot = transform.position.y - size.y / 2;
 			isGrounded = false;
 			if (motion.y <= 0)
-				foreach (Collider c in GameObject.Active<Collider> ())
-					if (!c.isTrigger && !(c is CharacterController) && next.x > c.min.x && next.x < c.max.x
-					    && next.z > c.min.z && next.z < c.max.z && foot >= c.max.y - 0.01f && next.y - size.y / 2 <= c.max.y) {
-						next.y = c.max.y + size.y / 2;
+				foreach (Collider c in GameObject.Active<Collider> ()) {
+					Vector3 low = c.min, high = c.max;
+					if (!c.isTrigger && !(c is CharacterController) && next.x > low.x && next.x < high.x
+					    && next.z > low.z && next.z < high.z && foot >= high.y - 0.01f && next.y - size.y / 2 <= high.y) {
+						next.y = high.y + size.y / 2;
 						isGrounded = true;
 					}
+				}
 			transform.position = next;
 		}
 	}
@@ -75,9 +77,10 @@ namespace UnityEngine
 			foreach (Collider c in GameObject.Active<Collider> ()) {
 				if (c.Holds (origin))
 					continue;
+				Vector3 low = c.min, high = c.max;
 				float near = 0, far = float.MaxValue;
 				for (int i = 0; i < 3; i++) {
-					float t1 = (c.min [i] - origin [i]) / direction [i], t2 = (c.max [i] - origin [i]) / direction [i];
+					float t1 = (low [i] - origin [i]) / direction [i], t2 = (high [i] - origin [i]) / direction [i];
 					near = Math.Max (near, Math.Min (t1, t2));
 					far = Math.Min (far, Math.Max (t1, t2));
 				}

@@ -48,8 +48,9 @@ namespace UnityEngine
 
 		static object Remap (object value, Dictionary<object, object> map)
 		{
-			if (value != null && map.ContainsKey (value))
-				return map [value];
+			object clone;
+			if (value != null && map.TryGetValue (value, out clone))
+				return clone;
 			if (value is Material)
 				return new Material { color = ((Material)value).color };
 			Array array = value as Array;
