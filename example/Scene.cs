@@ -80,7 +80,6 @@ public static class Scene
 		GameCtrl.FinalPos = Obj ("FinalPos", Cameras, 0, -6, 6);
 		GameCtrl.CamTower = Obj ("CamTower", Obj ("TowerView", Cameras));
 		GameCtrl.CamTower.SetActive (false);
-		GameCtrl.BackgroundGame = GameCtrl.BackgroundGame2 = new Texture2D { name = "Background" };
 		GameCtrl.PosScorePlayers = GameCtrl.PosFirstWeaponPlayers = GameCtrl.PosSecondWeaponPlayers = GameCtrl.PosThirdWeaponPlayers = new float[] { 8, 3.4f, 2.1f, 1.6f };
 		GameCtrl.FinJuegoSound = Fx ("FinJuego");
 		Box (Obj ("Floor", Game, 0, -0.5f, 0), 40, 1, 40);
@@ -92,7 +91,7 @@ public static class Scene
 		for (int i = 0; i < 2; i++)
 			Obj ("ItemSpawner" + (i + 1), Game, 16 * i - 8, 0.5f, 0).AddComponent<RandomItemControl> ().AllWeapons = Pickups;
 
-		// La torre va en la raiz: CharacterControl busca TowerControl en el objeto golpeado si no tiene padre.
+		// La torre va en la raiz: sin padre, CharacterControl la busca en el objeto golpeado.
 		GameObject Tower = Box (Obj ("Tower", null, 0, 1, 10), 3, 2, 3, true);
 		Tower.tag = "Tower";
 		TowerControl TowerCtrl = Tower.AddComponent<TowerControl> ();
@@ -108,7 +107,6 @@ public static class Scene
 		TowerCtrl.FlagObj = Obj ("Flag", Tower, 0, 2, 0);
 		TowerCtrl.FlagObj.AddComponent<SkinnedMeshRenderer> ();
 		TowerCtrl.Bala = Bala;
-		TowerCtrl.MySkin = GameCtrl.MySkin = new GUISkin ();
 		TowerCtrl.TomanTorreAudio = TowerCtrl.CanonAudio = Sound;
 
 		// Seleccion...

@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// Disparo de las armas y de la torre: puntua como CharacterControl.SetDamageEnemy; Padre es quien dispara.
-/// </summary>
+// Disparo de las armas y de la torre; Padre es quien dispara.
 public class AmmoControl : MonoBehaviour 
 {
 	public GameObject Padre;
@@ -41,7 +39,7 @@ public class AmmoControl : MonoBehaviour
 				Destroy (gameObject);
 			}
 		}
-		// La torre recibe el triple del daño, o el quintuple si esta duplicado; sus propias balas no la dañan.
+		// Las balas de la torre no la dañan.
 		if (Col.tag == "Tower" && !FromTower)
 		{
 			TowerControl Tower = Col.transform.parent == null ? Col.GetComponent<TowerControl> () : Col.transform.parent.GetComponent<TowerControl> ();

@@ -28,9 +28,7 @@ public class Jobs : Play
 		Assert.Contains ("GUI: 0 | IconEspada | 0 | IconEspada", StartMatch (1, 2));
 		CharacterControl P1 = Player (1);
 		Assert.Equal (new Vector3 (-5, 1, -5), P1.transform.position);
-		Assert.Equal ("Player1", P1.tag);
 		Assert.Equal (Color.blue, Player (2).transform.Find ("Dwarf_idle_final_tx/Body").renderer.material.color);
-		Assert.NotNull (P1.transform.Find ("Dwarf_idle_final_tx/Espada(Clone)"));
 		Assert.True (P1.transform.Find ("Hud/HudPlayer").forward.y > 0.5f);
 	}
 

@@ -4,10 +4,10 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The engine's state is static, as Unity's is, so the tests run one at a time.
+// The engine's state is static, so the tests run one at a time.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// Plays scene 0 from the example's builder on input lines, as the start command does.
+// Plays scene 0 on input lines, as the start command does.
 public abstract class Play
 {
 	protected Play ()

@@ -107,7 +107,6 @@ namespace UnityEngine
 
 		public static float Range (float min, float max) => min + (float)generator.NextDouble () * (max - min);
 
-		// The upper bound is excluded.
 		public static int Range (int min, int max) => generator.Next (min, max);
 	}
 }

@@ -199,7 +199,6 @@ namespace UnityEngine
 				rotation = Quaternion.Euler ((float)-Math.Asin (d.y / d.magnitude) / Quaternion.Radians, Mathf.Atan2 (d.x, d.z) / Quaternion.Radians, 0);
 		}
 
-		// Finds inactive children too.
 		public Transform Find (string name)
 		{
 			Transform t = this;
