@@ -363,9 +363,8 @@ public class CharacterControl : MonoBehaviour {
 			if ((int)MyWeapon < 6) { //menos de la maza solamente
 				if (CurrentFireRate >= FireRate [(int)MyWeapon]) {
 					
-					// Only weapons 4 and 5 spawn ammo, using AmmoW[1] and AmmoW[2]. AmmoW[0] is
-					// never picked here.
-					if ((int)MyWeapon > 3) {//si es diferente de la pistola entonces se dispara
+					// Weapons 3 to 5 spawn ammo, using AmmoW[0] to AmmoW[2].
+					if ((int)MyWeapon > 2) {//si es un arma de fuego entonces se dispara
 						GameObject AmmoAux = (GameObject)Instantiate (AmmoW [(int)MyWeapon - 3], Weapon.transform.Find ("Surtidor").transform.position, Weapon.transform.Find ("Surtidor").transform.rotation);
 
 						AmmoAux.GetComponent<AmmoControl> ().Padre = transform.gameObject;

@@ -73,16 +73,19 @@ public class Jobs : Play
 	}
 
 	[Fact]
-	public void BazookaShotScoresOnARivalAndItsBlastClearsAway ()
+	public void ShotsScoreOnARivalAndTheBazookaBlastClearsAway ()
 	{
 		StartMatch (1, 2);
 		Player (2).SetScore (20, Vector3.zero);
+		Player (1).PickWeapon (CurrentWeapon.PISTOLA);
+		Lines ("HorizontalP1=1", "30", "AttackP1", "100");
+		Assert.Equal (16, Player (2).ScorePoints);
 		Player (1).PickWeapon (CurrentWeapon.BAZOCA);
-		Lines ("HorizontalP1=1", "60", "AttackP1");
+		Lines ("AttackP1");
 		Assert.NotNull (GameObject.Find ("Blast(Clone)"));
 		Lines ("160");
-		Assert.Equal (5, Player (2).ScorePoints);
-		Assert.Equal (15, Player (1).ScorePoints);
+		Assert.Equal (1, Player (2).ScorePoints);
+		Assert.Equal (19, Player (1).ScorePoints);
 		Assert.Null (GameObject.Find ("Blast(Clone)"));
 	}
 
