@@ -342,9 +342,9 @@ public class CharacterControl : MonoBehaviour {
 		}
 		
 		if (!Control.isGrounded) {
-			// Knockback uses transform.Translate in local space, which bypasses
+			// Knockback uses transform.Translate in world space, which bypasses
 			// CharacterController collision. GravityControl still runs after it.
-			transform.Translate (DamageDir* (JumpSpeed / 2) * Time.deltaTime);
+			transform.Translate (DamageDir* (JumpSpeed / 2) * Time.deltaTime, Space.World);
 		} else if (!GettingDamage) {
 			GettingDamage = false;
 			MyAnim.SetBool ("Damage", false);

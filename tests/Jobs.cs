@@ -55,6 +55,7 @@ public class Jobs : Play
 		Assert.Equal (1, Player (2).ScorePoints);
 		Assert.Equal (1, Player (1).ScorePoints);
 		Assert.True (Player (2).transform.position.y > 1.5f);
+		Assert.Equal (-5, Player (2).transform.position.z, 2);
 	}
 
 	[Fact]

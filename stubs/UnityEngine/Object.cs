@@ -6,6 +6,8 @@ using System.Reflection;
 
 namespace UnityEngine
 {
+	public enum Space { World, Self }
+
 #pragma warning disable 660, 661
 	public class Object
 	{
@@ -189,7 +191,7 @@ namespace UnityEngine
 
 		public Vector3 forward => rotation * Vector3.forward;
 		public Vector3 right => rotation * Vector3.right;
-		public void Translate (Vector3 translation) => position += rotation * translation;
+		public void Translate (Vector3 translation, Space relativeTo = Space.Self) => position += relativeTo == Space.Self ? rotation * translation : translation;
 		public void Rotate (Vector3 angles) => localRotation *= Quaternion.Euler (angles.x, angles.y, angles.z);
 
 		public void LookAt (Vector3 worldPosition)
