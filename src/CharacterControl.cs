@@ -496,6 +496,7 @@ public class CharacterControl : MonoBehaviour {
 	//Cambiar de arma...
 	void ChangeWeapon (CurrentWeapon NewWeapon)
 	{
+		CurrentWeapon OldWeapon = MyWeapon;
 		MyWeapon = NewWeapon;
 		
 		// Weapons 3-5 are secondary: they set the HUD slot and lives. Weapons 0-2 become the new
@@ -516,7 +517,7 @@ public class CharacterControl : MonoBehaviour {
 			GameControl.CurrentPowerUp [(int)MyType] = AllImgWeapons [(int)MyWeapon];
 		}
 
-		// Values of 7 and above only turn on DuplicateDamage and keep the current weapon object. A
+		// Values of 7 and above only turn on DuplicateDamage and keep the current weapon. A
 		// value of 6 indexes AllWeapons, which has 6 entries.
 		if ((int)MyWeapon < 7) {
 			GameObject NewWeaponObj = (GameObject)Instantiate (AllWeapons [(int)MyWeapon]);
@@ -528,6 +529,7 @@ public class CharacterControl : MonoBehaviour {
 			Weapon = NewWeaponObj;
 		} else { //PowerUp duplica el daño...
 			DuplicateDamage = true;
+			MyWeapon = OldWeapon;
 		}
 	}
 
