@@ -120,7 +120,7 @@ public class TowerControl : MonoBehaviour
 	public void RestarVida(int Vida, GameObject NewPlayer = null)
 	{
 		Life -= Vida;
-		if(Life <= 0)
+		if(Life <= 0 && PlayerInside != null)
 		{
 			FlagObj.GetComponent<SkinnedMeshRenderer>().materials[0].color = Color.white;
 			PlayerInside.GetComponent<CharacterControl>().ChangeState(PlayerState.NORMAL);

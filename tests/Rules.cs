@@ -36,6 +36,14 @@ public class Rules : Play
 	}
 
 	[Fact]
+	public void AHitOnAnEmptyTowerKeepsTheCooldown ()
+	{
+		StartMatch (1);
+		Lines ("42 HorizontalP1=1", "100 VerticalP1=1", "AttackP1", "AttackP1");
+		Assert.Equal (1, Player (1).ScorePoints);
+	}
+
+	[Fact]
 	public void AHeldTowerCannotBeEntered ()
 	{
 		StartMatch (1, 3);
