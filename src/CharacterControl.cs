@@ -35,7 +35,7 @@ public class CharacterControl : MonoBehaviour {
 	public int CurrentDamagePoints;
 	private int[] DamageWeapons = new int[6];
 	private int[] LifesWeapon = new int[4];
-	private int CurrenLifes;
+	private int CurrentLifes;
 	private RaycastHit HitInfo,HitTower;
 	private float[] MaxDistWeapon = new float[6];
 	private float DistEnemy;
@@ -398,8 +398,8 @@ public class CharacterControl : MonoBehaviour {
 		// Only weapons 3-6 use up lives. When the count reaches 0, the player reverts to
 		// FirstWeapon.
 		if ((int)MyWeapon > 2 && (int)MyWeapon < 7) {
-			CurrenLifes--;
-			if (CurrenLifes <= 0) {
+			CurrentLifes--;
+			if (CurrentLifes <= 0) {
 				ChangeWeapon (FirstWeapon);
 			}
 		} else if ((int)MyWeapon > 6) { //POWer Up
@@ -505,7 +505,7 @@ public class CharacterControl : MonoBehaviour {
 			CurrentDamagePoints = DamageWeapons [(int)MyWeapon];
 			
 			GameControl.CurrentSecondWeapon [(int)MyType] = AllImgWeapons [(int)MyWeapon];
-			CurrenLifes = LifesWeapon [(int)MyWeapon - 3];
+			CurrentLifes = LifesWeapon [(int)MyWeapon - 3];
 		} else if ((int)MyWeapon < 3) {
 			CurrentDamagePoints = DamageWeapons [(int)MyWeapon];
 			FirstWeapon = NewWeapon;

@@ -74,14 +74,14 @@ public class TowerControl : MonoBehaviour
 			if(CurrentTime >= FinalTime && Input.GetButtonDown("AttackP" + PlayerID) == true)
 			{
 				InstanceAudio(CanonAudio);
-				GameObject Pared = (GameObject)Instantiate (Bala, Surtidor.transform.position, Surtidor.transform.rotation);
-				Pared.GetComponent<AmmoControl>().Padre = PlayerInside;
-				Pared.GetComponent<AmmoControl>().DamageAmmo = PlayerInside.GetComponent<CharacterControl>().CurrentDamagePoints;
-				Pared.GetComponent<AmmoControl>().DuplicateDamage = PlayerInside.GetComponent<CharacterControl>().DuplicateDamage;
+				GameObject NewBala = (GameObject)Instantiate (Bala, Surtidor.transform.position, Surtidor.transform.rotation);
+				NewBala.GetComponent<AmmoControl>().Padre = PlayerInside;
+				NewBala.GetComponent<AmmoControl>().DamageAmmo = PlayerInside.GetComponent<CharacterControl>().CurrentDamagePoints;
+				NewBala.GetComponent<AmmoControl>().DuplicateDamage = PlayerInside.GetComponent<CharacterControl>().DuplicateDamage;
 				// The tower shot takes the occupant's damage values and is tagged FromTower so
 				// AmmoControl can tell it apart.
-				Pared.GetComponent<AmmoControl>().TimeDestroy = 1.2f;
-				Pared.GetComponent<AmmoControl>().FromTower = true;
+				NewBala.GetComponent<AmmoControl>().TimeDestroy = 1.2f;
+				NewBala.GetComponent<AmmoControl>().FromTower = true;
 				CurrentTime = 0.0f;
 			}
 		}
