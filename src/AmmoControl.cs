@@ -35,7 +35,7 @@ public class AmmoControl : MonoBehaviour
 				{
 					Enemy.SetScore (-Damage, transform.forward, Padre);
 				}
-				Padre.GetComponent<CharacterControl> ().SetScore (Damage, new Vector3 (0, 0, 0));
+				Padre.GetComponent<CharacterControl> ().SetScore (Damage, Vector3.zero);
 				Destroy (gameObject);
 			}
 		}

@@ -167,7 +167,7 @@ public class CharacterControl : MonoBehaviour {
 		}
         /* si cae por debajo de -10 vuelve a la posicion inicial*/
 		if (transform.position.y < -10) {
-			SetScore (-ScorePoints / 2, new Vector3 (0, 0, 0));
+			SetScore (-ScorePoints / 2, Vector3.zero);
 			InstanceSound (DamageSound);
 			transform.position = InitPos;
 		}
@@ -198,7 +198,7 @@ public class CharacterControl : MonoBehaviour {
 			AngleDir = Mathf.Atan2 (Horizontal, Vertical);
 			// Atan2(x, z) gives yaw measured from +Z toward +X. For example, input (1, 0) gives
 			// pi/2, which is 90 degrees.
-			transform.localEulerAngles = new Vector3 (transform.localEulerAngles.x, AngleDir * 180 / 3.1415927f, transform.localEulerAngles.z);
+			transform.localEulerAngles = new Vector3 (transform.localEulerAngles.x, AngleDir * 180 / Mathf.PI, transform.localEulerAngles.z);
 		}
 	}
 	
@@ -442,13 +442,13 @@ public class CharacterControl : MonoBehaviour {
 						    && EnemyInside [i].GetComponent<CharacterControl> ().ScorePoints > (int)(CurrentDamagePoints * 2)) {
 							EnemyInside [i].GetComponent<CharacterControl> ().SetScore ((int)(-CurrentDamagePoints * 2), transform.forward, gameObject);
 						}
-						SetScore ((int)(CurrentDamagePoints * 2), new Vector3 (0, 0, 0));
+						SetScore ((int)(CurrentDamagePoints * 2), Vector3.zero);
 					} else {
 						if (EnemyInside [i].GetComponent<CharacterControl> ().MyState == PlayerState.NORMAL
 						    && EnemyInside [i].GetComponent<CharacterControl> ().ScorePoints > CurrentDamagePoints) {
 							EnemyInside [i].GetComponent<CharacterControl> ().SetScore (-CurrentDamagePoints, transform.forward, gameObject);
 						}
-						SetScore (CurrentDamagePoints, new Vector3 (0, 0, 0));
+						SetScore (CurrentDamagePoints, Vector3.zero);
 					}
 				}
 			}
@@ -462,7 +462,7 @@ public class CharacterControl : MonoBehaviour {
 					float DistTotal = Vector3.Distance (transform.position, HitTower.point);
 					if (DistTotal < MaxDistWeapon [(int)MyWeapon]) {
 						InstanceSound (HitSound);
-						SetScore (DamageWeapons [(int)MyWeapon], new Vector3 (0, 0, 0));
+						SetScore (DamageWeapons [(int)MyWeapon], Vector3.zero);
 						
 						if (DuplicateDamage) {
 							// The tower collider may be a child object, and TowerControl is read

@@ -41,7 +41,7 @@ public class GameControl : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		StartPos = new Vector3 (0.0f, 0.0f, 0.0f);
+		StartPos = Vector3.zero;
 	}
 	
 	// Update is called once per frame
@@ -118,7 +118,7 @@ public class GameControl : MonoBehaviour
 				// MoveTowards at five times SpeedMove returns to the start faster than Lerp zooms
 				// in.
 				transform.localPosition = Vector3.MoveTowards(transform.localPosition, StartPos, SpeedMove * 5.0f * Time.deltaTime);
-				transform.localRotation = Quaternion.Lerp(transform.localRotation, Quaternion.Euler(0.0f, 0.0f, 0.0f), SpeedMove * Time.deltaTime);
+				transform.localRotation = Quaternion.Lerp(transform.localRotation, Quaternion.identity, SpeedMove * Time.deltaTime);
 			}
 		}
 	}

@@ -28,7 +28,7 @@ public class RandomItemControl : MonoBehaviour
 				// The int overload of Random.Range excludes the upper bound, so any index in
 				// AllWeapons can be picked.
 				int Num = Random.Range(0,AllWeapons.Length);
-				CurrentWeapon = (GameObject)Instantiate(AllWeapons[Num], transform.position, Quaternion.Euler(0.0f,0.0f,0.0f));
+				CurrentWeapon = (GameObject)Instantiate(AllWeapons[Num], transform.position, Quaternion.identity);
 				TimeToCreate = 0.0f;
 			}
 		}

@@ -52,7 +52,7 @@ public class TowerControl : MonoBehaviour
 			// to 60 is pulled back to 40.
 			if(Canon.transform.localEulerAngles.z <= 0.0f || Canon.transform.localEulerAngles.z >= 350)
 			{
-				Canon.transform.localEulerAngles = new Vector3(0.0f,0.0f,0.0f);
+				Canon.transform.localEulerAngles = Vector3.zero;
 			}
 			if(Canon.transform.localEulerAngles.z >= 40.0f)
 			{
@@ -65,7 +65,7 @@ public class TowerControl : MonoBehaviour
 			// The occupant earns 3 points every 2 seconds while holding the tower.
 			if(CountPointsTime >= FinalCount)
 			{
-				PlayerInside.GetComponent<CharacterControl>().SetScore(3, new Vector3(0.0f,0.0f,0.0f), null);
+				PlayerInside.GetComponent<CharacterControl>().SetScore(3, Vector3.zero, null);
 				CountPointsTime = 0.0f;
 			}
 
