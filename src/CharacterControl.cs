@@ -365,9 +365,9 @@ public class CharacterControl : MonoBehaviour {
 					
 					// Weapons 3 to 5 spawn ammo, using AmmoW[0] to AmmoW[2].
 					if ((int)MyWeapon > 2) {//si es un arma de fuego entonces se dispara
-						GameObject AmmoAux = (GameObject)Instantiate (AmmoW [(int)MyWeapon - 3], Weapon.transform.Find ("Surtidor").transform.position, Weapon.transform.Find ("Surtidor").transform.rotation);
+						GameObject AmmoAux = (GameObject)Instantiate (AmmoW [(int)MyWeapon - 3], Weapon.transform.Find ("Surtidor").position, Weapon.transform.Find ("Surtidor").rotation);
 
-						AmmoAux.GetComponent<AmmoControl> ().Padre = transform.gameObject;
+						AmmoAux.GetComponent<AmmoControl> ().Padre = gameObject;
 						AmmoAux.GetComponent<AmmoControl> ().DamageAmmo = CurrentDamagePoints;
 						AmmoAux.GetComponent<AmmoControl> ().DuplicateDamage = DuplicateDamage;
 						if (MyWeapon == CurrentWeapon.BAZOCA) {
@@ -439,10 +439,10 @@ public class CharacterControl : MonoBehaviour {
 					InstanceSound (HitSound);
 					if (DuplicateDamage) {
 						if (EnemyInside [i].GetComponent<CharacterControl> ().MyState == PlayerState.NORMAL
-						    && EnemyInside [i].GetComponent<CharacterControl> ().ScorePoints > (int)(CurrentDamagePoints * 2)) {
-							EnemyInside [i].GetComponent<CharacterControl> ().SetScore ((int)(-CurrentDamagePoints * 2), transform.forward, gameObject);
+						    && EnemyInside [i].GetComponent<CharacterControl> ().ScorePoints > CurrentDamagePoints * 2) {
+							EnemyInside [i].GetComponent<CharacterControl> ().SetScore (-CurrentDamagePoints * 2, transform.forward, gameObject);
 						}
-						SetScore ((int)(CurrentDamagePoints * 2), Vector3.zero);
+						SetScore (CurrentDamagePoints * 2, Vector3.zero);
 					} else {
 						if (EnemyInside [i].GetComponent<CharacterControl> ().MyState == PlayerState.NORMAL
 						    && EnemyInside [i].GetComponent<CharacterControl> ().ScorePoints > CurrentDamagePoints) {
@@ -471,13 +471,13 @@ public class CharacterControl : MonoBehaviour {
 							if (HitTower.transform.parent == null) {
 								HitTower.transform.GetComponent<TowerControl> ().RestarVida (CurrentDamagePoints * 5, gameObject);
 							} else {
-								HitTower.transform.parent.transform.GetComponent<TowerControl> ().RestarVida (CurrentDamagePoints * 5, gameObject);
+								HitTower.transform.parent.GetComponent<TowerControl> ().RestarVida (CurrentDamagePoints * 5, gameObject);
 							}
 						} else {
 							if (HitTower.transform.parent == null) {
 								HitTower.transform.GetComponent<TowerControl> ().RestarVida (CurrentDamagePoints * 3, gameObject);
 							} else {
-								HitTower.transform.parent.transform.GetComponent<TowerControl> ().RestarVida (CurrentDamagePoints * 3, gameObject);
+								HitTower.transform.parent.GetComponent<TowerControl> ().RestarVida (CurrentDamagePoints * 3, gameObject);
 							}
 						}
 					}

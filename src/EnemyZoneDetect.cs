@@ -15,7 +15,7 @@ public class EnemyZoneDetect : MonoBehaviour {
 			// The collider's tag, such as "Player2", decides the slot: slot i holds tag
 			// "Player"+(i+1). A rival is skipped when that tag equals the parent object's name, so
 			// player objects must be named after their own tag.
-			if(Col.tag == "Player"+(i+1) && Col.tag != transform.parent.transform.name){
+			if(Col.tag == "Player"+(i+1) && Col.tag != transform.parent.name){
 				SetEnemyArray(i, Col.gameObject);
 			}
 		}
@@ -24,7 +24,7 @@ public class EnemyZoneDetect : MonoBehaviour {
 	{
 		for(int i=0;i<TotalEnemies.Length;i++)
 		{
-			if(Col.tag == "Player"+(i+1) && Col.tag != transform.parent.transform.name){
+			if(Col.tag == "Player"+(i+1) && Col.tag != transform.parent.name){
 				RemoveEnemy(i);
 			}
 

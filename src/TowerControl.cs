@@ -71,7 +71,7 @@ public class TowerControl : MonoBehaviour
 
 			CurrentTime += Time.deltaTime;
 			// CurrentTime restarts at each shot, so a shell is fired at most once per FinalTime.
-			if(CurrentTime >= FinalTime && Input.GetButtonDown("AttackP" + PlayerID) == true)
+			if(CurrentTime >= FinalTime && Input.GetButtonDown("AttackP" + PlayerID))
 			{
 				InstanceAudio(CanonAudio);
 				GameObject NewBala = (GameObject)Instantiate (Bala, Surtidor.transform.position, Surtidor.transform.rotation);
@@ -140,7 +140,7 @@ public class TowerControl : MonoBehaviour
 
 	private void SetNewPlayer(GameObject NewPlayer)
 	{
-		PlayerInside = NewPlayer.gameObject;
+		PlayerInside = NewPlayer;
 		// MyType is 0-based, so 1 is added to match the 1-based input axis names.
 		PlayerID = (int)PlayerInside.GetComponent<CharacterControl>().MyType + 1;
 		FlagObj.GetComponent<SkinnedMeshRenderer>().materials[0].color = PlayerInside.GetComponent<CharacterControl>().MyColor;
